@@ -9,8 +9,6 @@ namespace AcceleratorCloudStackAdapter.dapi {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.233")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://directa.melravik.com/DirectaApi/")]
     public enum RequestState {
         
@@ -39,8 +37,6 @@ namespace AcceleratorCloudStackAdapter.dapi {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.233")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://directa.melravik.com/DirectaApi/")]
     public enum SLAOpenResult {
         
@@ -57,8 +53,6 @@ namespace AcceleratorCloudStackAdapter.dapi {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.233")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://directa.melravik.com/DirectaApi/")]
     public enum SLACloseResult {
         
@@ -70,6 +64,37 @@ namespace AcceleratorCloudStackAdapter.dapi {
         
         /// <remarks/>
         HasNotBeenOpened,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="DirectaApiSoap", Namespace="http://directa.melravik.com/DirectaApi/")]
+    public partial class DirectaApi : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        /// <remarks/>
+        public DirectaApi() {
+            this.Url = global::AcceleratorCloudStackAdapter.Properties.Settings.Default.AcceleratorCloudStackAdapter_dapi_DirectaApi;
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://directa.melravik.com/DirectaApi/SetRequestHeaderFieldValue", RequestNamespace="http://directa.melravik.com/DirectaApi/", ResponseNamespace="http://directa.melravik.com/DirectaApi/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void SetRequestHeaderFieldValue(int requestId, string fieldCode, string value) {
+            this.Invoke("SetRequestHeaderFieldValue", new object[] {
+                        requestId,
+                        fieldCode,
+                        value});
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://directa.melravik.com/DirectaApi/GetRequestHeaderFieldValue", RequestNamespace="http://directa.melravik.com/DirectaApi/", ResponseNamespace="http://directa.melravik.com/DirectaApi/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string GetRequestHeaderFieldValue(int requestId, string fieldCode) {
+            object[] results = this.Invoke("GetRequestHeaderFieldValue", new object[] {
+                        requestId,
+                        fieldCode});
+            return ((string)(results[0]));
+        }
     }
     
     /// <remarks/>
@@ -179,4 +204,116 @@ namespace AcceleratorCloudStackAdapter.dapi {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetAttachmentNameCompletedEventHandler(object sender, GetAttachmentNameCompletedEventArgs e);
+    
+    /// <remarks/>
+    public partial class GetRequestHeaderFieldValueCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetRequestHeaderFieldValueCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetRequestItemFieldValueCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetRequestItemFieldValueCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetRequestSupplierFieldValueCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetRequestSupplierFieldValueCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class AddPartCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal AddPartCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class AddOffCataloguePartCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal AddOffCataloguePartCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetRequestStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetRequestStatusCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class OpenSLACompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal OpenSLACompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class CloseSLACompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal CloseSLACompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetRequestXmlAsStringCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetRequestXmlAsStringCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetAttachmentDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetAttachmentDataCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetAttachmentCommentsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetAttachmentCommentsCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetAttachmentSizeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetAttachmentSizeCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetAttachmentDataChunkCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetAttachmentDataChunkCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
+    
+    /// <remarks/>
+    public partial class GetAttachmentNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetAttachmentNameCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
 }
