@@ -73,11 +73,13 @@ namespace AcceleratorCloudStackAdapter
             if (reqType == ConfigurationManager.AppSettings["REBOOT_REQTYPE"])
             {
                 string instanceId = getUDFFromXml(ConfigurationManager.AppSettings["REBOOT_INSTANCEFIELD"], xDoc, "ID");
+                CloudStackbo.rebootInstance(instanceId);
             }
 
             if (reqType == ConfigurationManager.AppSettings["DELETE_REQTYPE"])
             {
                 string instanceId = getUDFFromXml(ConfigurationManager.AppSettings["DELETE_INSTANCEFIELD"], xDoc, "ID");
+                CloudStackbo.deleteInstance(instanceId);
             }
         }
 
