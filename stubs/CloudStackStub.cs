@@ -17,8 +17,8 @@ namespace Stubs
         public static void Start(string cataloguePath)
         {
             Catalogue.Load(cataloguePath);
-            Uri api = new Uri(ConfigurationManager.AppSettings["CloudStackBaseURL"]);
-            Program.Listen(api.GetLeftPart(UriPartial.Path).Substring(0, api.GetLeftPart(UriPartial.Path).LastIndexOf('/') + 1), Serve);
+            string api = new Uri(ConfigurationManager.AppSettings["CloudStackBaseURL"]).GetLeftPart(UriPartial.Path);
+            Program.Listen(api.Substring(0, api.LastIndexOf('/') + 1), Serve);
         }
 
         static void Serve(System.Net.HttpListenerContext context)
@@ -78,7 +78,8 @@ namespace Stubs
                 Add(Add(vm, "nic", ""), "ipaddress", "192.0.2." + (100 + ++deployed));
                 return response.OuterXml;
             }
-            string kind = command.StartsWith("list") ? command.Substring(4).ToLowerInvariant().TrimEnd('s') : "virtualmachine";
+            bool list = command.StartsWith("list");
+            string kind = list ? command.Substring(4).ToLowerInvariant().TrimEnd('s') : "virtualmachine";
             List<XmlNode> found = new List<XmlNode>();
             foreach (XmlNode item in Catalogue.DocumentElement.SelectNodes(kind))
             {
@@ -88,7 +89,11 @@ namespace Stubs
                     found.Add(item);
                 }
             }
-            if (command == "rebootVirtualMachine" || command == "destroyVirtualMachine")
+            if (list)
+            {
+                Add(response, "count", found.Count.ToString());
+            }
+            else if (command == "rebootVirtualMachine" || command == "destroyVirtualMachine")
             {
                 if (!query.ContainsKey("id") || found.Count == 0)
                 {
@@ -96,13 +101,9 @@ namespace Stubs
                 }
                 found[0]["state"].InnerText = command == "rebootVirtualMachine" ? "Running" : "Destroyed";
             }
-            else if (!command.StartsWith("list"))
+            else
             {
                 return Error(431, "unknown command " + command);
-            }
-            if (command.StartsWith("list"))
-            {
-                Add(response, "count", found.Count.ToString());
             }
             foreach (XmlNode item in found)
             {
