@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Configuration;
+using System.Security;
 using AcceleratorCloudStackAdapter.dapi;
 
 namespace AcceleratorCloudStackAdapter
@@ -132,7 +133,7 @@ namespace AcceleratorCloudStackAdapter
 
                         if (name.Trim().Length > 0)
                         {
-                            data = data + "<Row><Name>" + name + "</Name><ID>" + id + "</ID></Row>";
+                            data = data + "<Row><Name>" + SecurityElement.Escape(name) + "</Name><ID>" + id + "</ID></Row>";
                         }
                     }
 
@@ -140,14 +141,14 @@ namespace AcceleratorCloudStackAdapter
                     XmlDocument d = new XmlDocument();
                     XmlDocument p = new XmlDocument();
 
-                    arg.AddParam("CreatedDateTime", "", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
+                    arg.AddParam("CreatedDateTime", "", DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
 
                     d = helper.getXslTransformation(@"xslt\MapToELB.xslt", p, arg);
 
                     XmlNodeList nodelist = d.GetElementsByTagName("Rows");
                     foreach (XmlNode n in nodelist)
                     {
-                        n.InnerXml = data.Replace("&", "&amp;");
+                        n.InnerXml = data;
                     }
 
                     h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
@@ -175,21 +176,21 @@ namespace AcceleratorCloudStackAdapter
                         id = (xNode.SelectSingleNode("id")).InnerText;
                         platform = (xNode.SelectSingleNode("ostypename")).InnerText;
 
-                        data = data + "<Row><Name>" + name + "</Name><Platform>" + platform + "</Platform><ID>" + id + "</ID></Row>";
+                        data = data + "<Row><Name>" + SecurityElement.Escape(name) + "</Name><Platform>" + SecurityElement.Escape(platform) + "</Platform><ID>" + id + "</ID></Row>";
                     }
 
                     System.Xml.Xsl.XsltArgumentList arg = new System.Xml.Xsl.XsltArgumentList();
                     XmlDocument d = new XmlDocument();
                     XmlDocument p = new XmlDocument();
 
-                    arg.AddParam("CreatedDateTime", "", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
+                    arg.AddParam("CreatedDateTime", "", DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
 
                     d = helper.getXslTransformation(@"xslt\MapToELB.xslt", p, arg);
 
                     XmlNodeList nodelist = d.GetElementsByTagName("Rows");
                     foreach (XmlNode n in nodelist)
                     {
-                        n.InnerXml = data.Replace("&", "&amp;");
+                        n.InnerXml = data;
                     }
 
                     h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
@@ -220,21 +221,21 @@ namespace AcceleratorCloudStackAdapter
                         cpuspeed = (xNode.SelectSingleNode("cpuspeed")).InnerText;
                         memory = (xNode.SelectSingleNode("memory")).InnerText;
 
-                        data = data + "<Row><Name>" + name + "</Name><CpuNumber>" + cpunumber + "</CpuNumber><CpuSpeed>" + cpuspeed + "</CpuSpeed><Memory>" + memory + "</Memory><ID>" + id + "</ID></Row>";
+                        data = data + "<Row><Name>" + SecurityElement.Escape(name) + "</Name><CpuNumber>" + cpunumber + "</CpuNumber><CpuSpeed>" + cpuspeed + "</CpuSpeed><Memory>" + memory + "</Memory><ID>" + id + "</ID></Row>";
                     }
 
                     System.Xml.Xsl.XsltArgumentList arg = new System.Xml.Xsl.XsltArgumentList();
                     XmlDocument d = new XmlDocument();
                     XmlDocument p = new XmlDocument();
 
-                    arg.AddParam("CreatedDateTime", "", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
+                    arg.AddParam("CreatedDateTime", "", DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
 
                     d = helper.getXslTransformation(@"xslt\MapToELB.xslt", p, arg);
 
                     XmlNodeList nodelist = d.GetElementsByTagName("Rows");
                     foreach (XmlNode n in nodelist)
                     {
-                        n.InnerXml = data.Replace("&", "&amp;");
+                        n.InnerXml = data;
                     }
 
                     h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
@@ -263,21 +264,21 @@ namespace AcceleratorCloudStackAdapter
                         displaytext = (xNode.SelectSingleNode("displaytext")).InnerText;
                         disksize = (xNode.SelectSingleNode("disksize")).InnerText;
 
-                        data = data + "<Row><Name>" + name + "</Name><Description>" + displaytext + "</Description><DiskSize>" + disksize + "</DiskSize><ID>" + id + "</ID></Row>";
+                        data = data + "<Row><Name>" + SecurityElement.Escape(name) + "</Name><Description>" + SecurityElement.Escape(displaytext) + "</Description><DiskSize>" + disksize + "</DiskSize><ID>" + id + "</ID></Row>";
                     }
 
                     System.Xml.Xsl.XsltArgumentList arg = new System.Xml.Xsl.XsltArgumentList();
                     XmlDocument d = new XmlDocument();
                     XmlDocument p = new XmlDocument();
 
-                    arg.AddParam("CreatedDateTime", "", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
+                    arg.AddParam("CreatedDateTime", "", DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
 
                     d = helper.getXslTransformation(@"xslt\MapToELB.xslt", p, arg);
 
                     XmlNodeList nodelist = d.GetElementsByTagName("Rows");
                     foreach (XmlNode n in nodelist)
                     {
-                        n.InnerXml = data.Replace("&", "&amp;");
+                        n.InnerXml = data;
                     }
 
                     h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
@@ -302,23 +303,23 @@ namespace AcceleratorCloudStackAdapter
                     {
                         name = (xNode.SelectSingleNode("name")).InnerText;
                         id = (xNode.SelectSingleNode("id")).InnerText;
-                        description = (xNode.SelectSingleNode("description")).InnerText;
+                        description = xmlh.GetElement("description", xNode, mgr);
 
-                        data = data + "<Row><Name>" + name + "</Name><Description>" + description + "</Description><ID>" + id + "</ID></Row>";
+                        data = data + "<Row><Name>" + SecurityElement.Escape(name) + "</Name><Description>" + SecurityElement.Escape(description) + "</Description><ID>" + id + "</ID></Row>";
                     }
 
                     System.Xml.Xsl.XsltArgumentList arg = new System.Xml.Xsl.XsltArgumentList();
                     XmlDocument d = new XmlDocument();
                     XmlDocument p = new XmlDocument();
 
-                    arg.AddParam("CreatedDateTime", "", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
+                    arg.AddParam("CreatedDateTime", "", DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
 
                     d = helper.getXslTransformation(@"xslt\MapToELB.xslt", p, arg);
 
                     XmlNodeList nodelist = d.GetElementsByTagName("Rows");
                     foreach (XmlNode n in nodelist)
                     {
-                        n.InnerXml = data.Replace("&", "&amp;");
+                        n.InnerXml = data;
                     }
 
                     h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
@@ -343,21 +344,21 @@ namespace AcceleratorCloudStackAdapter
                         name = (xNode.SelectSingleNode("name")).InnerText;
                         id = (xNode.SelectSingleNode("id")).InnerText;
 
-                        data = data + "<Row><Name>" + name + "</Name><ID>" + id + "</ID></Row>";
+                        data = data + "<Row><Name>" + SecurityElement.Escape(name) + "</Name><ID>" + id + "</ID></Row>";
                     }
 
                     System.Xml.Xsl.XsltArgumentList arg = new System.Xml.Xsl.XsltArgumentList();
                     XmlDocument d = new XmlDocument();
                     XmlDocument p = new XmlDocument();
 
-                    arg.AddParam("CreatedDateTime", "", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
+                    arg.AddParam("CreatedDateTime", "", DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "Z");
 
                     d = helper.getXslTransformation(@"xslt\MapToELB.xslt", p, arg);
 
                     XmlNodeList nodelist = d.GetElementsByTagName("Rows");
                     foreach (XmlNode n in nodelist)
                     {
-                        n.InnerXml = data.Replace("&", "&amp;");
+                        n.InnerXml = data;
                     }
 
                     h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
