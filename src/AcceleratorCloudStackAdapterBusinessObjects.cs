@@ -151,7 +151,7 @@ namespace AcceleratorCloudStackAdapter
                         n.InnerXml = data;
                     }
 
-                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
+                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml);
 
                     returnxml = d.OuterXml;
                 }
@@ -193,7 +193,7 @@ namespace AcceleratorCloudStackAdapter
                         n.InnerXml = data;
                     }
 
-                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
+                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml);
 
                     returnxml = d.OuterXml;
                 }
@@ -238,7 +238,7 @@ namespace AcceleratorCloudStackAdapter
                         n.InnerXml = data;
                     }
 
-                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
+                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml);
 
                     returnxml = d.OuterXml;
                 }
@@ -281,7 +281,7 @@ namespace AcceleratorCloudStackAdapter
                         n.InnerXml = data;
                     }
 
-                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
+                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml);
 
                     returnxml = d.OuterXml;
                 }
@@ -322,7 +322,7 @@ namespace AcceleratorCloudStackAdapter
                         n.InnerXml = data;
                     }
 
-                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
+                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml);
 
                     returnxml = d.OuterXml;
                 }
@@ -361,7 +361,7 @@ namespace AcceleratorCloudStackAdapter
                         n.InnerXml = data;
                     }
 
-                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml.ToString());
+                    h.writeTrace("Transformed to ELB Inbound", d.InnerXml);
 
                     returnxml = d.OuterXml;
                 }
