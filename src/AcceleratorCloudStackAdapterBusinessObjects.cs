@@ -408,8 +408,6 @@ namespace AcceleratorCloudStackAdapter
             XmlNamespaceManager mgr = new XmlNamespaceManager(xDoc.NameTable);
             mgr.AddNamespace("n", "http://www.melravik.com/Schemas");
 
-            XmlNode node = xDoc.SelectSingleNode("n:bXML", mgr);
-
             XmlDocument custRtnDoc = new XmlDocument();
             custRtnDoc.LoadXml(xmlh.getHeaderUDF(xDoc, UDFCode, mgr, true));
             XmlNodeList nodeLst = custRtnDoc.GetElementsByTagName(element);
